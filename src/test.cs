@@ -48,6 +48,7 @@ public class Player : RigidBody
 		GD.Print("CS " + rot);
 		RotateY(-mouse_speed.x * mouseSensitivity );
 		movement = rot.Normalized() * acc;
+		ApplyCentralImpulse(movement);
 		mouse_speed = new Vector2();
 	}
 	

@@ -41,7 +41,10 @@ public class Spatial
 	public virtual void _PhysicsProcess(float delta) { }
 }
 
-public class RigidBody : Spatial { }
+public class RigidBody : Spatial
+{
+	public void ApplyCentralImpulse(Vector3 impulse) => GD.Print("impulse " + impulse);
+}
 
 static class Engine
 {
