@@ -19,7 +19,7 @@ public class Player : RigidBody
 	{
 		 if (@event is InputEventMouseMotion) {
          	var dragEvent = (InputEventMouseMotion)@event;
-           	mouse_speed = dragEvent.Relative; 
+           	mouse_speed += dragEvent.Relative; 
          }
 	}
 

@@ -2,7 +2,10 @@
 namespace Godot;
 using System;
 
-public record struct Vector2(float x, float y);
+public record struct Vector2(float x, float y)
+{
+	public static Vector2 operator +(Vector2 a, Vector2 b) => new(a.x + b.x, a.y + b.y);
+}
 
 public record struct Vector3(float x, float y, float z)
 {
@@ -20,7 +23,7 @@ public record InputEventMouseMotion(Vector2 Relative) : InputEvent;
 public static class Input
 {
 	public enum MouseMode { Captured }
-	internal static string[] held = [];
+	internal static string[] held;
 	public static void SetMouseMode(MouseMode mode) => GD.Print("mouse " + mode);
 	public static bool IsActionPressed(string action) => Array.IndexOf(held, action) >= 0;
 }
@@ -48,14 +51,14 @@ public class RigidBody : Spatial
 
 static class Engine
 {
-	// Each argument is one physics frame: a number is sideways mouse motion, else the actions held, joined by commas.
+	// Each argument is a physics frame: comma-joined mouse motions (numbers) and actions held.
 	static void Main(string[] args)
 	{
 		var player = new Player();
 		player._Ready();
 		foreach (var arg in args) {
-			Input.held = float.TryParse(arg, out var x) ? [] : arg.Split(',');
-			if (Input.held.Length == 0) player._Input(new InputEventMouseMotion(new(x, 0)));
+			Input.held = arg.Split(',');
+			foreach (var part in Input.held) if (float.TryParse(part, out var x)) player._Input(new InputEventMouseMotion(new(x, 0)));
 			player._PhysicsProcess(1 / 60f);
 		}
 	}
