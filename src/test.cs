@@ -17,8 +17,7 @@ public class Player : RigidBody
 	
 	public override void _Input(InputEvent @event)
 	{
-		 if (@event is InputEventMouseMotion) {
-         	var dragEvent = (InputEventMouseMotion)@event;
+		 if (@event is InputEventMouseMotion dragEvent) {
            	mouse_speed += dragEvent.Relative; 
          }
 	}
